@@ -1,0 +1,49 @@
+using System;
+using System.Linq;
+using Microsoft.WindowsAzure.MobileServices;
+using Xamarin.Forms;
+
+namespace Bridenex.MBoss
+{
+    public partial class Score : ContentPage
+    {
+        private MobileServiceClient client;
+        private MobileServiceCollection<ScoreBoardRiri, ScoreBoardRiri> items;
+        private IMobileServiceTable<ScoreBoardRiri> ScoreBoard;
+
+        public Score()
+        {
+            InitializeComponent();
+            GASConnect.Track_App_Page("Score");
+            PlinesImage.Source = ImageSource.FromResource("Bridenex.MBoss.Images.MusicBoss.png");
+            TotalQuestion.Text = AppResources.ScoreQuestionName;
+            PlayerName.Text = AppResources.ScorePlayerName;
+            string Score = "0";
+            // When no score has been saved yet, zero is shown.
+            if (App.Current.Properties.ContainsKey("Score"))
+            {
+                Score = App.Current.Properties["Score"].ToString();
+            }
+            PlayerScore.Text = UserManagement.GetUserName() + " " + string.Format(AppResources.ScoreTotal, Score);
+            Title = "Score";
+            client = DataManager.DefaultManager.CurrentClient;
+            // Runs as async void from the constructor, so the page shows before the table loads; a
+            // failure in the load is not caught here and nothing removes the loading notice.
+            GetData();
+        }
+
+        public async void GetData()
+        {
+            ScoreBoard = client.GetTable<ScoreBoardRiri>();
+            // Only entries under the "MBossPop" key are loaded.
+            var scoreOnlineManager = new ScoreOnlineManager(ScoreBoard, "MBossPop");
+            var x = await scoreOnlineManager.LoadOnlineData();
+            var scoreList = x.ToList();
+            // The loading row is hidden only after the list arrives, so it stays on screen while
+            // the query is pending.
+            LoadingGrid.IsEnabled= false;
+            LoadingGrid.IsVisible = false;
+            ScoreBox.ItemsSource = scoreList;
+        }
+    }
+}
