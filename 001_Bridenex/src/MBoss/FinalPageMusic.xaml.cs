@@ -6,7 +6,6 @@ using Microsoft.Groove.Api.Client;
 using Bridenex.MBoss.V2;
 using Xamarin.Forms;
 using Device = Xamarin.Forms.Device;
-using ServiceBase;
 using Microsoft.Groove.Api.DataContract;
 using Microsoft.WindowsAzure.MobileServices;
 

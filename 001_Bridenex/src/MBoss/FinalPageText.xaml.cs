@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Storage;
 using Bridenex.MBoss.V2;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,5 +1,4 @@
 using Microsoft.Groove.Api.Client;
-using MusicBossBase;
 using Plugin.Connectivity;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using MBoss;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Bridenex.MBoss.V2;
@@ -93,10 +92,10 @@ namespace Bridenex.MBoss
                 paymentIntervalQuestion = 4;
             }
 
-            // _answers is filled through ref here. Btn_Clicked and Completed look answers up in it
+            // _answers is filled through out here. Btn_Clicked and Completed look answers up in it
             // by QuestionIndex.
             _questionData = QuestionDisplayManagement.MusicQuestions(reader, filename, _isArtist,
-                _isPayed, paymentIntervalQuestion, 0, AppResources.QuestionPageQuestionWord, questionKeyWord, questionAlbumKeyWord, questionLyricsKeyword, ref _answers);
+                _isPayed, paymentIntervalQuestion, 0, AppResources.QuestionPageQuestionWord, questionKeyWord, questionAlbumKeyWord, questionLyricsKeyword, out _answers);
             Title = AppResources.QuestionPageQuestionWord;
 
             foreach (var question in _questionData)

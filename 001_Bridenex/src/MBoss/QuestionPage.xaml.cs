@@ -46,10 +46,10 @@ namespace Bridenex.MBoss
             var instruction = AppResources.QuestionPageTypeOFQ3;
             var questionWord = AppResources.QuestionPageQuestionWord;
 
-            // _answers is filled through ref here, and Btn_Clicked and Completed both read it
+            // _answers is filled through out here, and Btn_Clicked and Completed both read it
             // afterwards.
             _questionData = V2.QuestionDisplayManagement.TextQuestions(reader, songsText, _isArtist, 0, 0, questionWord, type1, type2,
-                instruction, ref _answers);
+                instruction, out _answers);
 
             Title = AppResources.QuestionPageQuestionWord;
 

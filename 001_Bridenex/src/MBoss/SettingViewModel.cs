@@ -4,10 +4,8 @@ using Xamarin.Forms;
 using Bridenex;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
-using MusicBoss;
 using Bridenex.MBoss;
 using Microsoft.WindowsAzure.MobileServices;
-using MBpop3.ViewModel;
 
 namespace Bridenex.MBoss
 {
