@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
-using Bridenex.MBoss;
+using System.Linq;
+using System.Reflection;
 using Bridenex.Host;
+using Bridenex.MBoss;
+using Bridenex.MBoss.V2;
+using Plugin.Connectivity;
 using Xamarin.Forms;
 using Xunit;
 
@@ -10,13 +15,20 @@ using Xunit;
 namespace Bridenex.Tests
 {
     /// <summary>
-    /// Starts the app on a new phone host stand-in with its own stored properties.
+    /// Starts the app on a new phone host stand-in with its own stored properties, and taps
+    /// through its pages.
     /// </summary>
     static class Phone
     {
         public static PhoneHost NewHost()
         {
-            return new PhoneHost(Path.Combine(Path.GetTempPath(), "bridenex-tests", Guid.NewGuid().ToString("N")));
+            CrossConnectivity.ForcedState = true;
+            return new PhoneHost(NewFolder());
+        }
+
+        public static string NewFolder()
+        {
+            return Path.Combine(Path.GetTempPath(), "bridenex-tests", Guid.NewGuid().ToString("N"));
         }
 
         /// <summary>
@@ -31,6 +43,58 @@ namespace Bridenex.Tests
             entry.SendCompleted();
             host.Loop.RunPending();
             return navigation;
+        }
+
+        /// <summary>
+        /// Selects the game with this title in the menu and presses Start.
+        /// </summary>
+        public static void StartGame(PhoneHost host, NavigationPage navigation, string title)
+        {
+            var list = navigation.CurrentPage.FindByName<ListView>("MyListView");
+            list.SelectedItem = list.ItemsSource.Cast<MBDataSourceItem>().First(x => x.Title == title);
+            navigation.CurrentPage.FindByName<Button>("BtnStart").SendClicked();
+            host.Loop.RunPending();
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static IEnumerable<T> Find<T>(Element root) where T : Element
+        {
+            foreach (var child in ((IElementController)root).LogicalChildren)
+            {
+                if (child is T match)
+                    yield return match;
+                foreach (var inner in Find<T>(child))
+                    yield return inner;
+            }
+        }
+
+        public static void Tap(View view)
+        {
+            ((TapGestureRecognizer)view.GestureRecognizers[0]).SendTapped(view);
+        }
+
+        /// <summary>
+        /// Answers the current tab of a quiz, rightly or wrongly, and lets the alert be dismissed.
+        /// </summary>
+        public static Button Answer(PhoneHost host, TabbedPage quiz, bool right)
+        {
+            var tab = quiz.Children.IndexOf(quiz.CurrentPage);
+            var question = Field<System.Collections.IList>(quiz, "_questionData")[tab];
+            var lines = ((System.Collections.IEnumerable)question.GetType().GetProperty("Lines").GetValue(question)).Cast<SongBase>().ToList();
+            var id = ((QuestionMB)question).ID;
+            var button = Find<Button>(quiz.CurrentPage).ElementAt(lines.FindIndex(x => (x.ID == id) == right));
+            button.SendClicked();
+            host.Loop.RunPending();
+            return button;
+        }
+
+        public static Cell Row(ListView list, int index)
+        {
+            return ((ITemplatedItemsView<Cell>)list).TemplatedItems[index];
         }
     }
 }
