@@ -18,7 +18,7 @@ namespace Bridenex.Tests
             var navigation = Phone.StartAsNewPlayer(host, "Bob");
             var list = navigation.CurrentPage.FindByName<ListView>("MyListView");
             var games = list.ItemsSource.Cast<MBDataSourceItemExtended>().ToList();
-            Assert.Equal(new[] { "Pop", "Adele" }, games.Select(x => x.Title));
+            Assert.Equal(new[] { "Pop", "Adele", "Pop Lyrics" }, games.Select(x => x.Title));
 
             CrossConnectivity.ForcedState = false;
             Phone.StartGame(host, navigation, "Pop");

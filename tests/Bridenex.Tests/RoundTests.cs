@@ -89,5 +89,42 @@ namespace Bridenex.Tests
 
             Assert.Throws<NullReferenceException>(() => new SongPlayList().GetPlayList(text));
         }
+
+        static Catalogue Lines(int count)
+        {
+            return new Catalogue
+            {
+                Text = "<Artistes>" + string.Concat(Enumerable.Range(0, count).Select(i =>
+                    $"<Artiste name=\"A{i % 8}\"><Album name=\"B\"><song name=\"S{i}\" isFeat=\"False\" featwith=\"\">" +
+                    $"<sentence uid=\"{i}\" niveau=\"0\">L{i}</sentence></song></Album></Artiste>")) + "</Artistes>"
+            };
+        }
+
+        [Fact]
+        public void TextCaptionsAndChoicesFollowTheQuestionType()
+        {
+            foreach (var isArtist in new[] { false, true })
+            {
+                var round = QuestionDisplayManagement.TextQuestions(Lines(40), "", isArtist, 0, 0, "Q", "Title", "Artist", "Line", out var answers);
+                Assert.Equal(10, round.Count);
+                foreach (var question in round)
+                {
+                    var byArtist = !isArtist && question.TypeOfQuestion == 1;
+                    Assert.Equal(isArtist ? "Line" : byArtist ? "Artist ?" : "Title ?", question.NameOfQuestion);
+                    Assert.Equal(question.Lines.Select(x => byArtist ? x.ArtistName : x.SongName), question.AnswerLine);
+                }
+                Assert.Equal(round.Select(x => x.Answer), answers.Select(x => x.SongName));
+            }
+        }
+
+        [Fact]
+        public void SentenceWithoutItsAttributesIsRejected()
+        {
+            foreach (var attribute in new[] { " uid=\"0\"", " niveau=\"0\"" })
+            {
+                var text = Lines(1).Text.Replace(attribute, "");
+                Assert.Throws<NullReferenceException>(() => new TextPlayList().GetPlayList(text));
+            }
+        }
     }
 }

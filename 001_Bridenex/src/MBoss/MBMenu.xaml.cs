@@ -99,10 +99,15 @@ namespace Bridenex.MBoss
             // time.
             if (Device.RuntimePlatform.Equals("iOS"))
             {
-                // Nothing happens if no game is selected or the chosen game is not a music game.
+                // Nothing happens if no game is selected; a music game opens the music quiz, a
+                // text game the lyric quiz.
                 if (_result != null && _result.IsMusic)
                 {
                     await Navigation.PushAsync(new QuestionMusicPage(_result));
+                }
+                else if (_result != null && _result.IsText)
+                {
+                    await Navigation.PushAsync(new QuestionPage(_result));
                 }
             }
             else if (Device.RuntimePlatform.Equals("Android"))
@@ -114,6 +119,10 @@ namespace Bridenex.MBoss
                     if (_result != null && _result.IsMusic)
                     {
                         await Navigation.PushAsync(new QuestionMusicPage(_result));
+                    }
+                    else if (_result != null && _result.IsText)
+                    {
+                        await Navigation.PushAsync(new QuestionPage(_result));
                     }
                 }
                 else

@@ -26,7 +26,7 @@ namespace Bridenex.MBoss
 
         private bool _isArtist;
 
-        public QuestionPage()
+        public QuestionPage(MBDataSourceItemExtended currentGame)
         {
             InitializeComponent();
             if (Device.OS == TargetPlatform.iOS)
@@ -38,7 +38,7 @@ namespace Bridenex.MBoss
             _isArtist = false;
 
             V2.IMBTextReader reader = new MBTextReader();
-            var songsText = String.Empty;
+            var songsText = currentGame.TextFileName;
             reader.ReadText(songsText);
 
             var type1 = AppResources.QuestionPageTypeOFQ1;
