@@ -92,6 +92,25 @@ namespace Bridenex.Tests
             return button;
         }
 
+        /// <summary>
+        /// What the action prints, the analytics stand-in's lines among it.
+        /// </summary>
+        public static string Printed(Action action)
+        {
+            var standardOutput = Console.Out;
+            var printed = new StringWriter();
+            Console.SetOut(printed);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(standardOutput);
+            }
+            return printed.ToString();
+        }
+
         public static Cell Row(ListView list, int index)
         {
             return ((ITemplatedItemsView<Cell>)list).TemplatedItems[index];
