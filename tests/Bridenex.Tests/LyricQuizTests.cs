@@ -50,7 +50,7 @@ namespace Bridenex.Tests
             Assert.Equal(10, list.ItemsSource.Cast<Answer>().Count());
             Assert.Equal(questions[0].ID, Phone.Find<Label>(((ViewCell)Phone.Row(list, 0)).View).First().Text);
             Assert.Equal("45", Application.Current.Properties["Score"]);
-            var board = new ScoreOnlineManager(DataManager.DefaultManager.CurrentClient.GetTable<ScoreBoardRiri>(), "MBossPop").LoadOnlineData().Result;
+            var board = Phone.Scoreboard();
             Assert.Contains(board, x => x.UserName == "Hana" && x.Score == 45 && x.TotalQuestion == 10);
         }
 

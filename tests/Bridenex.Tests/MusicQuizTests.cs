@@ -116,7 +116,7 @@ namespace Bridenex.Tests
             Assert.Equal(new[] { true, true, true, true, true, true, true, false, false, false }, rows.Select(x => x.IsCorrectAnswer));
             Assert.Equal("7", Application.Current.Properties["Score"]);
             Assert.Equal(10, Application.Current.Properties["TotalQuestion"]);
-            var board = new ScoreOnlineManager(DataManager.DefaultManager.CurrentClient.GetTable<ScoreBoardRiri>(), "MBossPop").LoadOnlineData().Result;
+            var board = Phone.Scoreboard();
             Assert.Contains(board, x => x.UserName == "Erin" && x.Score == 7 && x.TotalQuestion == 10 && x.Platform == "Android");
 
             Directory.CreateDirectory(previews);
@@ -165,7 +165,7 @@ namespace Bridenex.Tests
             Assert.Equal(new[] { AppResources.FinalPageTop, AppResources.FinalPageBadBooba }, advice);
             Assert.Equal("15", Application.Current.Properties["Score"]);
             Assert.Equal(20, Application.Current.Properties["TotalQuestion"]);
-            var board = new ScoreOnlineManager(DataManager.DefaultManager.CurrentClient.GetTable<ScoreBoardRiri>(), "MBossPop").LoadOnlineData().Result;
+            var board = Phone.Scoreboard();
             Assert.Equal(15, board.Single(x => x.UserName == "Finn").Score);
         }
     }

@@ -111,6 +111,11 @@ namespace Bridenex.Tests
             return printed.ToString();
         }
 
+        public static List<ScoreBoardRiri> Scoreboard()
+        {
+            return new ScoreOnlineManager(DataManager.DefaultManager.CurrentClient.GetTable<ScoreBoardRiri>(), "MBossPop").LoadOnlineData().Result;
+        }
+
         public static Cell Row(ListView list, int index)
         {
             return ((ITemplatedItemsView<Cell>)list).TemplatedItems[index];
