@@ -14,12 +14,12 @@ namespace Microsoft.WindowsAzure.MobileServices
     {
         static readonly Dictionary<string, object> Tables = new Dictionary<string, object>();
 
+        /// <summary>
+        /// The tables are in this process, so the service address is not used.
+        /// </summary>
         public MobileServiceClient(string mobileAppUri)
         {
-            MobileAppUri = new Uri(mobileAppUri);
         }
-
-        public Uri MobileAppUri { get; private set; }
 
         public IMobileServiceTable<T> GetTable<T>()
         {

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using Bridenex.MBoss;
 using Bridenex.MBoss.V2;
@@ -34,8 +33,6 @@ namespace Bridenex.Tests
         [Fact]
         public void MusicQuizPlaysPreviewsAndMovesOnAfterEachAnswer()
         {
-            var previews = Phone.NewFolder();
-            Environment.SetEnvironmentVariable("BRIDENEX_PREVIEWS", previews);
             var host = Phone.NewHost();
             var navigation = Phone.StartAsNewPlayer(host, "Carl");
             Phone.StartGame(host, navigation, "Pop");
@@ -45,13 +42,12 @@ namespace Bridenex.Tests
             Assert.Equal(questions.Select(x => x.NameOfQuestion), quiz.Children.Select(x => Phone.Find<Label>(x).Single().Text));
             Assert.All(quiz.Children, x => Assert.Equal(4, Phone.Find<Button>(x).Count()));
 
-            Directory.CreateDirectory(previews);
-            File.WriteAllText(Path.Combine(previews, questions[0].ID + ".mp3"), "");
+            var preview = Phone.PreviewOnly(questions[0].ID);
             var images = Phone.Find<Image>(quiz.Children[0]).ToList();
             Phone.Tap(images[0]);
             host.Loop.RunPending();
             Phone.Tap(images[1]);
-            Assert.Equal(new[] { "stop", "play " + new Uri(Path.Combine(previews, questions[0].ID + ".mp3")).AbsoluteUri, "stop" }, host.Audio);
+            Assert.Equal(new[] { "stop", "play " + preview, "stop" }, host.Audio);
             Phone.Tap(Phone.Find<Image>(quiz.Children[1]).First());
             host.Loop.RunPending();
             Assert.Equal(AppResources.QuestionPageNotAvailable + " " + questions[1].DisplayArtist + " " + questions[1].SongName, host.Alerts.Last().Message);
@@ -99,8 +95,6 @@ namespace Bridenex.Tests
         [Fact]
         public void ResultsShowScoreStoreItAndPlayOrBuyEachSong()
         {
-            var previews = Phone.NewFolder();
-            Environment.SetEnvironmentVariable("BRIDENEX_PREVIEWS", previews);
             var host = Phone.NewHost();
             var navigation = Phone.StartAsNewPlayer(host, "Erin");
             Phone.StartGame(host, navigation, "Pop");
@@ -119,15 +113,14 @@ namespace Bridenex.Tests
             var board = Phone.Scoreboard();
             Assert.Contains(board, x => x.UserName == "Erin" && x.Score == 7 && x.TotalQuestion == 10 && x.Platform == "Android");
 
-            Directory.CreateDirectory(previews);
-            File.WriteAllText(Path.Combine(previews, rows[0].ID + ".mp3"), "");
+            var preview = Phone.PreviewOnly(rows[0].ID);
             var images = Phone.Find<Image>(((ViewCell)Phone.Row(list, 0)).View).ToList();
             host.Audio.Clear();
             Phone.Tap(images[2]);
             host.Loop.RunPending();
             Phone.Tap(images[3]);
             Phone.Tap(images[4]);
-            Assert.Equal(new[] { "stop", "play " + new Uri(Path.Combine(previews, rows[0].ID + ".mp3")).AbsoluteUri, "stop" }, host.Audio);
+            Assert.Equal(new[] { "stop", "play " + preview, "stop" }, host.Audio);
             Assert.Equal(new Uri("https://music.example/track/" + rows[0].ID), host.OpenedUris.Single());
 
             ((IMenuItemController)results.ToolbarItems[0]).Activate();

@@ -32,6 +32,20 @@ namespace Bridenex.Tests
         }
 
         /// <summary>
+        /// Points the preview stand-in at a new folder where only this track has a preview, and
+        /// returns that preview's URL.
+        /// </summary>
+        public static string PreviewOnly(string trackId)
+        {
+            var folder = NewFolder();
+            Directory.CreateDirectory(folder);
+            var file = Path.Combine(folder, trackId + ".mp3");
+            File.WriteAllText(file, "");
+            Environment.SetEnvironmentVariable("BRIDENEX_PREVIEWS", folder);
+            return new Uri(file).AbsoluteUri;
+        }
+
+        /// <summary>
         /// A new player enters a name and reaches the menu.
         /// </summary>
         public static NavigationPage StartAsNewPlayer(PhoneHost host, string player)
