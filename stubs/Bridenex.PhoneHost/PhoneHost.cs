@@ -70,11 +70,19 @@ namespace Bridenex.Host
             _purchased.Add(key);
         }
 
-        static void Show(Element element)
+        void Show(Element element)
         {
             if (element is Page page)
             {
                 page.IsPlatformEnabled = true;
+                // As the phone's navigation renderer does, a pop finishes later on the main loop.
+                if (page is NavigationPage navigation)
+                    ((INavigationPageController)navigation).PopRequested += (sender, e) =>
+                    {
+                        var popped = new TaskCompletionSource<bool>();
+                        e.Task = popped.Task;
+                        Loop.Post(state => popped.SetResult(true), null);
+                    };
                 foreach (var child in ((IElementController)page).LogicalChildren)
                     Show(child);
             }

@@ -52,6 +52,10 @@ namespace Bridenex.Tests
             Assert.Equal("45", Application.Current.Properties["Score"]);
             var board = Phone.Scoreboard();
             Assert.Contains(board, x => x.UserName == "Hana" && x.Score == 45 && x.TotalQuestion == 10);
+
+            ((IMenuItemController)results.ToolbarItems[0]).Activate();
+            host.Loop.RunPending();
+            Assert.Equal(new[] { typeof(InputPage), typeof(MBMenu) }, navigation.Navigation.NavigationStack.Select(x => x.GetType()));
         }
 
         [Fact]

@@ -125,7 +125,7 @@ namespace Bridenex.Tests
 
             ((IMenuItemController)results.ToolbarItems[0]).Activate();
             host.Loop.RunPending();
-            Assert.DoesNotContain(results, navigation.Navigation.NavigationStack);
+            Assert.Equal(new[] { typeof(InputPage), typeof(MBMenu) }, navigation.Navigation.NavigationStack.Select(x => x.GetType()));
         }
 
         [Fact]

@@ -64,7 +64,7 @@ namespace Bridenex.MBoss
 		private void OnHomeClicked(object sender, EventArgs args)
 		{			
 			Navigation.PopAsync(false).ConfigureAwait(false);
-			base.OnBackButtonPressed();
+			OnBackButtonPressed();
 		}
 
 		protected override bool OnBackButtonPressed()
