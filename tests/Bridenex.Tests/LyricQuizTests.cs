@@ -53,8 +53,7 @@ namespace Bridenex.Tests
             var board = Phone.Scoreboard();
             Assert.Contains(board, x => x.UserName == "Hana" && x.Score == 45 && x.TotalQuestion == 10);
 
-            ((IMenuItemController)results.ToolbarItems[0]).Activate();
-            host.Loop.RunPending();
+            Phone.PressToolbarItem(host, navigation, AppResources.FinalAppBarHome);
             Assert.Equal(new[] { typeof(InputPage), typeof(MBMenu) }, navigation.Navigation.NavigationStack.Select(x => x.GetType()));
         }
 

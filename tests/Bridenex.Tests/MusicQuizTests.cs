@@ -123,8 +123,7 @@ namespace Bridenex.Tests
             Assert.Equal(new[] { "stop", "play " + preview, "stop" }, host.Audio);
             Assert.Equal(new Uri("https://music.example/track/" + rows[0].ID), host.OpenedUris.Single());
 
-            ((IMenuItemController)results.ToolbarItems[0]).Activate();
-            host.Loop.RunPending();
+            Phone.PressToolbarItem(host, navigation, AppResources.FinalAppBarHome);
             Assert.Equal(new[] { typeof(InputPage), typeof(MBMenu) }, navigation.Navigation.NavigationStack.Select(x => x.GetType()));
         }
 

@@ -70,6 +70,16 @@ namespace Bridenex.Tests
             host.Loop.RunPending();
         }
 
+        /// <summary>
+        /// Presses the current page's toolbar item with this text and returns the page then shown.
+        /// </summary>
+        public static Page PressToolbarItem(PhoneHost host, NavigationPage navigation, string item)
+        {
+            ((IMenuItemController)navigation.CurrentPage.ToolbarItems.Single(x => x.Text == item)).Activate();
+            host.Loop.RunPending();
+            return navigation.CurrentPage;
+        }
+
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);

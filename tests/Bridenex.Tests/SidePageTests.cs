@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Bridenex.Host;
 using Bridenex.MBoss;
 using Xamarin.Forms;
 using Xunit;
@@ -9,13 +8,6 @@ namespace Bridenex.Tests
 {
     public class SidePageTests
     {
-        static Page Open(PhoneHost host, NavigationPage navigation, string item)
-        {
-            ((IMenuItemController)navigation.CurrentPage.ToolbarItems.Single(x => x.Text == item)).Activate();
-            host.Loop.RunPending();
-            return navigation.CurrentPage;
-        }
-
         static string Text(Page page, string name)
         {
             return page.FindByName<Label>(name).Text;
@@ -27,7 +19,7 @@ namespace Bridenex.Tests
             var host = Phone.NewHost();
             var navigation = Phone.StartAsNewPlayer(host, "Kim");
             Page rules = null;
-            var printed = Phone.Printed(() => rules = Open(host, navigation, AppResources.RulesTitre));
+            var printed = Phone.Printed(() => rules = Phone.PressToolbarItem(host, navigation, AppResources.RulesTitre));
 
             Assert.IsType<RulesPage>(rules);
             var lines = AppResources.RulesRules.Split(new[] { "\\n" }, StringSplitOptions.None);
@@ -43,7 +35,7 @@ namespace Bridenex.Tests
         public void AboutShowsTheAuthorAndOpensWebsiteAndBlog()
         {
             var host = Phone.NewHost();
-            var about = Open(host, Phone.StartAsNewPlayer(host, "Lea"), AppResources.ParametreAbout);
+            var about = Phone.PressToolbarItem(host, Phone.StartAsNewPlayer(host, "Lea"), AppResources.ParametreAbout);
 
             Assert.IsType<SettingPage>(about);
             Assert.Equal("Bridenex", Text(about, "TxtAuthor"));
@@ -58,7 +50,7 @@ namespace Bridenex.Tests
         public void OtherAppsListTheEightAppsAndOpenTheSelectedStorePage()
         {
             var host = Phone.NewHost();
-            var other = Open(host, Phone.StartAsNewPlayer(host, "Max"), AppResources.ParametreOtherApp);
+            var other = Phone.PressToolbarItem(host, Phone.StartAsNewPlayer(host, "Max"), AppResources.ParametreOtherApp);
             var list = other.FindByName<ListView>("MyListView");
             var apps = list.ItemsSource.Cast<MyAppContentXamExtended>().ToList();
 
@@ -77,7 +69,7 @@ namespace Bridenex.Tests
             var table = DataManager.DefaultManager.CurrentClient.GetTable<ScoreBoardRiri>();
             new ScoreOnlineManager(table, "MBossPop").UpdateOnlineData(7, 10, "Android").Wait();
             new ScoreOnlineManager(table, "OtherApp").UpdateOnlineData(99, 10, "Android").Wait();
-            var score = Open(host, navigation, "Score");
+            var score = Phone.PressToolbarItem(host, navigation, "Score");
 
             Assert.IsType<Score>(score);
             Assert.Equal("Noa " + string.Format(AppResources.ScoreTotal, 0), Text(score, "PlayerScore"));
