@@ -1,12 +1,15 @@
 // Stand-in for the Azure Mobile Services client, which no registry here serves. The scoreboard
 // server is a game's server and is not rebuilt: each table keeps copies of its rows in memory for
-// the life of the process. Only the members that the app calls are here.
+// the life of the process. The server is reached over the network: with the phone offline a query
+// fails. Only the members that the app calls are here.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using System.Net.Http;
 using System.Reflection;
 using System.Threading.Tasks;
+using Plugin.Connectivity;
 
 namespace Microsoft.WindowsAzure.MobileServices
 {
@@ -136,6 +139,8 @@ namespace Microsoft.WindowsAzure.MobileServices
 
         public Task<List<T>> ToListAsync()
         {
+            if (!CrossConnectivity.Current.IsConnected)
+                return Task.FromException<List<T>>(new HttpRequestException("No network: the scoreboard query failed."));
             return Task.FromResult(_rows.ToList());
         }
     }

@@ -51,6 +51,12 @@ namespace Bridenex.Tests
             Phone.Tap(Phone.Find<Image>(quiz.Children[1]).First());
             host.Loop.RunPending();
             Assert.Equal(AppResources.QuestionPageNotAvailable + " " + questions[1].DisplayArtist + " " + questions[1].SongName, host.Alerts.Last().Message);
+            CrossConnectivity.ForcedState = false;
+            Phone.Tap(images[0]);
+            host.Loop.RunPending();
+            CrossConnectivity.ForcedState = true;
+            Assert.Equal(AppResources.QuestionPageNotAvailable + " " + questions[0].DisplayArtist + " " + questions[0].SongName, host.Alerts.Last().Message);
+            Assert.False(Phone.Find<ActivityIndicator>(quiz.Children[0]).Single().IsRunning);
 
             var right = Phone.Answer(host, quiz, true);
             Assert.Equal(Color.FromRgb(0, 213, 33), right.BackgroundColor);
@@ -122,6 +128,12 @@ namespace Bridenex.Tests
             Phone.Tap(images[4]);
             Assert.Equal(new[] { "stop", "play " + preview, "stop" }, host.Audio);
             Assert.Equal(new Uri("https://music.example/track/" + rows[0].ID), host.OpenedUris.Single());
+            CrossConnectivity.ForcedState = false;
+            Phone.Tap(images[2]);
+            host.Loop.RunPending();
+            CrossConnectivity.ForcedState = true;
+            Assert.Equal(AppResources.QuestionPageNotAvailable + " " + rows[0].ArtistName + "-" + rows[0].SongName, host.Alerts.Last().Message);
+            Assert.False(results.FindByName<ActivityIndicator>("SongLoad").IsRunning);
 
             Phone.PressToolbarItem(host, navigation, AppResources.FinalAppBarHome);
             Assert.Equal(new[] { typeof(InputPage), typeof(MBMenu) }, navigation.Navigation.NavigationStack.Select(x => x.GetType()));

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Bridenex.MBoss;
+using Plugin.Connectivity;
 using Xamarin.Forms;
 using Xunit;
 
@@ -80,6 +81,11 @@ namespace Bridenex.Tests
             Assert.Equal(rows.Select(x => x.Score).OrderByDescending(x => x), rows.Select(x => x.Score));
             var mine = rows.FindIndex(x => x.UserName == "Noa");
             Assert.Equal(new[] { "Noa", "7", "10" }, Phone.Find<Label>(((ViewCell)Phone.Row(board, mine)).View).Select(x => x.Text));
+
+            CrossConnectivity.ForcedState = false;
+            var offline = new Score();
+            host.Loop.RunPending();
+            Assert.False(offline.FindByName<StackLayout>("LoadingGrid").IsVisible);
         }
     }
 }

@@ -169,7 +169,13 @@ namespace Bridenex.MBoss {
 
 			// Any running preview is stopped first so only one song plays at a time.
 			DependencyService.Get<IAudio>().Stop();
-			StreamResponse albumResponse = await _grooveClient.PreviewAsync(id, "YOUR_GROOVE_APP_ID", null);
+			// A failed request (no network, for one) leaves no URL, so the song is reported unavailable.
+			StreamResponse albumResponse = new StreamResponse();
+			try {
+				albumResponse = await _grooveClient.PreviewAsync(id, "YOUR_GROOVE_APP_ID", null);
+			} catch (Exception ex) {
+				;
+			}
 			if (albumResponse.Url != null)
 				DependencyService.Get<IAudio>().PlayStream(albumResponse.Url);
 			else {

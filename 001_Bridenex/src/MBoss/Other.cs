@@ -19,8 +19,8 @@ namespace Bridenex.MBoss
 
         /// <summary>
         /// Runs on every ItemSelected change, including when the selection is cleared; the null
-        /// check skips that case. Reselecting the same row does not fire again since the selection
-        /// is never reset.
+        /// check skips that case. The selection is cleared after each pick, so the same row can be
+        /// picked again.
         /// </summary>
         private void OnItemSelected(object sender, EventArgs e)
         {
@@ -35,6 +35,7 @@ namespace Bridenex.MBoss
                 {
                     Device.OpenUri(new Uri(appUrl));
                 }
+                MyListView.SelectedItem = null;
             }
         }
     }

@@ -6,6 +6,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Bridenex.MBoss.V2;
 using Microsoft.Groove.Api.Client;
+using Microsoft.Groove.Api.DataContract;
 
 
 
@@ -282,9 +283,16 @@ namespace Bridenex.MBoss
             // Any preview already playing is stopped first, so a new preview does not overlap it.
             DependencyService.Get<IAudio>().Stop();
             ind.IsRunning = true;
-            var dResult = await _grooveClient.PreviewAsync(val, "YOUR_STORE_APP_ID", null);
-            // With no preview URL, the user is told which song is unavailable and the miss is
-            // tracked. The indicator is cleared in both cases.
+            var dResult = new StreamResponse();
+            try
+            {
+                dResult = await _grooveClient.PreviewAsync(val, "YOUR_STORE_APP_ID", null);
+            }
+            catch (Exception)
+            {
+            }
+            // With no preview URL, a failed request among them, the user is told which song is
+            // unavailable and the miss is tracked. The indicator is cleared in both cases.
             if (dResult.Url != null)
             {
                 DependencyService.Get<IAudio>().PlayStream(dResult.Url);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Microsoft.WindowsAzure.MobileServices;
 using Xamarin.Forms;
@@ -28,7 +29,7 @@ namespace Bridenex.MBoss
             Title = "Score";
             client = DataManager.DefaultManager.CurrentClient;
             // Runs as async void from the constructor, so the page shows before the table loads; a
-            // failure in the load is not caught here and nothing removes the loading notice.
+            // failed load leaves the board empty.
             GetData();
         }
 
@@ -37,9 +38,17 @@ namespace Bridenex.MBoss
             ScoreBoard = client.GetTable<ScoreBoardRiri>();
             // Only entries under the "MBossPop" key are loaded.
             var scoreOnlineManager = new ScoreOnlineManager(ScoreBoard, "MBossPop");
-            var x = await scoreOnlineManager.LoadOnlineData();
-            var scoreList = x.ToList();
-            // The loading row is hidden only after the list arrives, so it stays on screen while
+            var scoreList = new List<ScoreBoardRiri>();
+            try
+            {
+                var x = await scoreOnlineManager.LoadOnlineData();
+                scoreList = x.ToList();
+            }
+            catch (Exception)
+            {
+                // The query fails with no network, for one.
+            }
+            // The loading row is hidden only after the query ends, so it stays on screen while
             // the query is pending.
             LoadingGrid.IsEnabled= false;
             LoadingGrid.IsVisible = false;
