@@ -15,21 +15,21 @@ namespace Bridenex
         /// </summary>
         public MyAppContentXamProcess(string otherMBAfro, string otherMBPop, string otherMBRapFr, string otherMBRapUs, string otherMBRB, string otherMBVariet, string otherPLBooba, string otherPlMJJ)
         {
-            MyAppContentXamList Appslist = new MyAppContentXamList();
+            MyAppContentXamList appsList = new MyAppContentXamList();
             this.RealAppList = new List<MyAppContentXamExtended>();
 
             // Add throws on a duplicate key, so each key appears once.
-            Dictionary<string, string> dico = new Dictionary<string, string>();
-            dico.Add("OtherMBAfro", otherMBAfro);
-            dico.Add("OtherMBPop", otherMBPop);
-            dico.Add("OtherMBRapFr", otherMBRapFr);
-            dico.Add("OtherMBRapUs", otherMBRapUs);
-            dico.Add("OtherMBRB", otherMBRB);
-            dico.Add("OtherMBVariet", otherMBVariet);
-            dico.Add("OtherPLBooba", otherPLBooba);
-            dico.Add("OtherPlMJJ", otherPlMJJ);
+            Dictionary<string, string> descriptions = new Dictionary<string, string>();
+            descriptions.Add("OtherMBAfro", otherMBAfro);
+            descriptions.Add("OtherMBPop", otherMBPop);
+            descriptions.Add("OtherMBRapFr", otherMBRapFr);
+            descriptions.Add("OtherMBRapUs", otherMBRapUs);
+            descriptions.Add("OtherMBRB", otherMBRB);
+            descriptions.Add("OtherMBVariet", otherMBVariet);
+            descriptions.Add("OtherPLBooba", otherPLBooba);
+            descriptions.Add("OtherPlMJJ", otherPlMJJ);
 
-            foreach (var item in Appslist.ListOfApp)
+            foreach (var item in appsList.ListOfApp)
             {
                 MyAppContentXamExtended extended = new MyAppContentXamExtended();
                 extended.ImageUrl = item.ImageUrl;
@@ -37,7 +37,7 @@ namespace Bridenex
 
                 extended.AppName = item.AppName;
                 // Throws if an entry's key is not in the dictionary.
-                extended.Description = dico[item.Description];
+                extended.Description = descriptions[item.Description];
 
                 // On any platform other than Android or iOS, AppUrl stays empty.
                 if (Device.OS == TargetPlatform.Android)

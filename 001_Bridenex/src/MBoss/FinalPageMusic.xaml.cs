@@ -87,7 +87,7 @@ namespace Bridenex.MBoss {
 		/// </summary>
 		async void SaveScoreToDb() {
 			var scoreToSave = 0;
-			ScoreOnlineManager sOMgr = new ScoreOnlineManager(DataManager.DefaultManager.CurrentClient.GetTable<Bridenex.ScoreBoardRiri>(), "MBossPop");
+			ScoreOnlineManager scoreOnlineManager = new ScoreOnlineManager(DataManager.DefaultManager.CurrentClient.GetTable<Bridenex.ScoreBoardRiri>(), "MBossPop");
 
 			if (!App.Current.Properties.ContainsKey("Score")) {
 				scoreToSave = _score;
@@ -123,7 +123,7 @@ namespace Bridenex.MBoss {
 
 					// Every failure of the online update is caught here, so the page never
 					// surfaces a scoreboard error.
-					await sOMgr.UpdateOnlineData(scoreToSave, _total, theOs);
+					await scoreOnlineManager.UpdateOnlineData(scoreToSave, _total, theOs);
 				} catch (MobileServiceInvalidOperationException mbEx) {
 					;
 				} catch (Exception ex) {
@@ -155,14 +155,14 @@ namespace Bridenex.MBoss {
 
 			SongLoad.IsRunning = true;
 			var img = (Image)sender;
-			var recog = img.GestureRecognizers;
-			if (recog.Count == 0)
+			var recognizers = img.GestureRecognizers;
+			if (recognizers.Count == 0)
 				return;
 
-			var recgo = (TapGestureRecognizer)recog[0];
+			var recognizer = (TapGestureRecognizer)recognizers[0];
 			// The tapped image carries the song ID as the CommandParameter of its first gesture
 			// recognizer; play and buy both read it this way.
-			var id = recgo.CommandParameter.ToString();
+			var id = recognizer.CommandParameter.ToString();
 
 			if (string.IsNullOrEmpty(id))
 				return;
@@ -194,12 +194,12 @@ namespace Bridenex.MBoss {
 
 		void OnBuyItem(object sender, EventArgs args) {
 			var img = (Image)sender;
-			var recog = img.GestureRecognizers;
-			if (recog.Count == 0)
+			var recognizers = img.GestureRecognizers;
+			if (recognizers.Count == 0)
 				return;
 
-			var recgo = (TapGestureRecognizer)recog[0];
-			var id = recgo.CommandParameter.ToString();
+			var recognizer = (TapGestureRecognizer)recognizers[0];
+			var id = recognizer.CommandParameter.ToString();
 
 			if (string.IsNullOrEmpty(id))
 				return;

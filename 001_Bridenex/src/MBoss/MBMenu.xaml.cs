@@ -32,24 +32,24 @@ namespace Bridenex.MBoss
             BarAbout.Text = AppResources.ParametreAbout;
             BarRule.Text = AppResources.RulesTitre;
 
-            var about = new ToolbarItem
+            var otherAppItem = new ToolbarItem
             {
                 Order = ToolbarItemOrder.Primary,
                 Text = AppResources.ParametreOtherApp
             };
-            about.Clicked += OnOtherClicked;
+            otherAppItem.Clicked += OnOtherClicked;
 
-            ToolbarItems.Add(about);
+            ToolbarItems.Add(otherAppItem);
            
 
-            var about2 = new ToolbarItem
+            var scoreItem = new ToolbarItem
             {
                 Order = ToolbarItemOrder.Secondary,
                 Text = "Score"
             };
-            about2.Clicked += OnScoreClicked;
+            scoreItem.Clicked += OnScoreClicked;
 
-            ToolbarItems.Add(about2);
+            ToolbarItems.Add(scoreItem);
 
             Title = "Music Boss";
             var readerInfos = new ReadMBDataSourceItem(new MBTextReader().ReadText("GameInfo.xml"));

@@ -107,17 +107,17 @@ namespace Bridenex.MBoss
                     Source = ImageSource.FromResource("Bridenex.MBoss.Images.play-96.png")
                 };
 
-                var imgPlayTTS = new Image
+                var imgStop = new Image
                 {
                     Source = ImageSource.FromResource("Bridenex.MBoss.Images.stop-96.png")
                 };
-                var tapPlayTap = new TapGestureRecognizer();
-                tapPlayTap.Tapped += (sender, e) => { btnPlay_Clicked(sender, e, question.ID, indicator); };
-                imgPlay.GestureRecognizers.Add(tapPlayTap);
+                var tapPlay = new TapGestureRecognizer();
+                tapPlay.Tapped += (sender, e) => { btnPlay_Clicked(sender, e, question.ID, indicator); };
+                imgPlay.GestureRecognizers.Add(tapPlay);
 
-                var tapPlayStopTap = new TapGestureRecognizer();
-                tapPlayStopTap.Tapped += btnStop_Clicked;
-                imgPlayTTS.GestureRecognizers.Add(tapPlayStopTap);
+                var tapStop = new TapGestureRecognizer();
+                tapStop.Tapped += btnStop_Clicked;
+                imgStop.GestureRecognizers.Add(tapStop);
                 var imgInfo = new Image
                 {
                     Source = ImageSource.FromResource("Bridenex.MBoss.Images.parental.jpg")
@@ -230,7 +230,7 @@ namespace Bridenex.MBoss
                 if (Device.RuntimePlatform.Equals("Android"))
                 {
                     grid2.Children.Add(imgPlay, 0, 0);
-                    grid2.Children.Add(imgPlayTTS, 1, 0);
+                    grid2.Children.Add(imgStop, 1, 0);
                     grid2.Children.Add(imgInfo, 2, 0);
                     
 
@@ -243,7 +243,7 @@ namespace Bridenex.MBoss
                 {
 												
                     grid2.Children.Add (imgPlay, 0, 0);
-					grid2.Children.Add (imgPlayTTS, 1, 0);
+					grid2.Children.Add (imgStop, 1, 0);
 					grid2.Children.Add (imgInfo, 2, 0);
 
 
@@ -278,29 +278,29 @@ namespace Bridenex.MBoss
             }
         }
 
-        async void btnPlay_Clicked(object sender, EventArgs e, string val, ActivityIndicator ind)
+        async void btnPlay_Clicked(object sender, EventArgs e, string songId, ActivityIndicator indicator)
         {
             // Any preview already playing is stopped first, so a new preview does not overlap it.
             DependencyService.Get<IAudio>().Stop();
-            ind.IsRunning = true;
-            var dResult = new StreamResponse();
+            indicator.IsRunning = true;
+            var preview = new StreamResponse();
             try
             {
-                dResult = await _grooveClient.PreviewAsync(val, "YOUR_STORE_APP_ID", null);
+                preview = await _grooveClient.PreviewAsync(songId, "YOUR_STORE_APP_ID", null);
             }
             catch (Exception)
             {
             }
             // With no preview URL, a failed request among them, the user is told which song is
             // unavailable and the miss is tracked. The indicator is cleared in both cases.
-            if (dResult.Url != null)
+            if (preview.Url != null)
             {
-                DependencyService.Get<IAudio>().PlayStream(dResult.Url);
+                DependencyService.Get<IAudio>().PlayStream(preview.Url);
             }
             else
             {
-                // val is the question's own ID, so this lookup finds that question.
-                var problematicQ = _questionData.First(x => x.ID == val);
+                // songId is the question's own ID, so this lookup finds that question.
+                var problematicQ = _questionData.First(x => x.ID == songId);
                 DisplayAlert(AppResources.RulesWarning, AppResources.QuestionPageNotAvailable + " " + problematicQ.DisplayArtist + " " + problematicQ.SongName, "Ok").ContinueWith<Task>(t =>
                     {
                         return t;
@@ -308,7 +308,7 @@ namespace Bridenex.MBoss
                     }, TaskScheduler.FromCurrentSynchronizationContext());
                 GASConnect.Track_App_Event("No Sound", problematicQ.ArtistName + "-" + problematicQ.SongName);
             }
-            ind.IsRunning = false;
+            indicator.IsRunning = false;
 
         }
 
@@ -317,14 +317,14 @@ namespace Bridenex.MBoss
             DependencyService.Get<IAudio>().Stop();
         }
 
-        async void Btn_Clicked(object sender, EventArgs e, string sentenceId, short questionId)
+        async void Btn_Clicked(object sender, EventArgs e, string songId, short questionId)
         {
             var btn = sender as Button;
             var curAnswer = _answers.First(x => x.QuestionIndex == questionId);
             // _questionData is indexed by QuestionId, so each question's QuestionId must equal its
             // position in the list. The answer is right when the tapped line's ID equals the
             // question's ID.
-            var correctIntroductionId = _questionData[questionId].ID;
+            var correctId = _questionData[questionId].ID;
 
             if (curAnswer.IsAnswered)
             {
@@ -334,7 +334,7 @@ namespace Bridenex.MBoss
             // The answer is marked before any dialog opens, so a second tap on this question is
             // caught by the check above and scores nothing.
             curAnswer.IsAnswered = true;
-            curAnswer.IsCorrectAnswer = correctIntroductionId.Equals(sentenceId);
+            curAnswer.IsCorrectAnswer = correctId.Equals(songId);
             if (curAnswer.IsCorrectAnswer)
             {
                 btn.BackgroundColor = Color.FromRgb(0, 213, 33);
@@ -348,8 +348,8 @@ namespace Bridenex.MBoss
             else
             {
                 btn.BackgroundColor = Color.FromRgb(255, 69, 56);
-                var be = AppResources.QuestionPageTheAnswerIs + " " + curAnswer.DisplayArtist + " - " + curAnswer.SongName;
-                DisplayAlert(AppResources.QuestionPageBadAnswer, be, "Ok").ContinueWith(t =>
+                var answerText = AppResources.QuestionPageTheAnswerIs + " " + curAnswer.DisplayArtist + " - " + curAnswer.SongName;
+                DisplayAlert(AppResources.QuestionPageBadAnswer, answerText, "Ok").ContinueWith(t =>
                 {
                     Completed();
                 }, TaskScheduler.FromCurrentSynchronizationContext());

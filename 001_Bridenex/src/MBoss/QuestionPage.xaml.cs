@@ -262,10 +262,10 @@ namespace Bridenex.MBoss
             }
 
             //Complete
-            var currentIndex = _answers.Count(x => x.IsAnswered);
+            var answeredCount = _answers.Count(x => x.IsAnswered);
             var total = questions.Count();
 
-            if (currentIndex == total)
+            if (answeredCount == total)
             {
                 var correctAnswers = _answers.Count(x => x.IsCorrectAnswer);
                 int scoreToSave = 0;

@@ -19,13 +19,13 @@ namespace Bridenex.MBoss
             PlinesImage.Source = ImageSource.FromResource("Bridenex.MBoss.Images.MusicBoss.png");
             TotalQuestion.Text = AppResources.ScoreQuestionName;
             PlayerName.Text = AppResources.ScorePlayerName;
-            string Score = "0";
+            string score = "0";
             // When no score has been saved yet, zero is shown.
             if (App.Current.Properties.ContainsKey("Score"))
             {
-                Score = App.Current.Properties["Score"].ToString();
+                score = App.Current.Properties["Score"].ToString();
             }
-            PlayerScore.Text = UserManagement.GetUserName() + " " + string.Format(AppResources.ScoreTotal, Score);
+            PlayerScore.Text = UserManagement.GetUserName() + " " + string.Format(AppResources.ScoreTotal, score);
             Title = "Score";
             client = DataManager.DefaultManager.CurrentClient;
             // Runs as async void from the constructor, so the page shows before the table loads; a
