@@ -87,7 +87,7 @@ namespace Bridenex.MBoss {
 		/// </summary>
 		async void SaveScoreToDb() {
 			var scoreToSave = 0;
-			ScoreOnlineManager scoreOnlineManager = new ScoreOnlineManager(DataManager.DefaultManager.CurrentClient.GetTable<Bridenex.ScoreBoardRiri>(), "MBossPop");
+			ScoreOnlineManager scoreOnlineManager = new ScoreOnlineManager(DataManager.DefaultManager.CurrentClient.GetTable<Bridenex.ScoreBoardRiri>(), AppConstant.Online_appId);
 
 			if (!App.Current.Properties.ContainsKey("Score")) {
 				scoreToSave = _score;
@@ -117,9 +117,9 @@ namespace Bridenex.MBoss {
 				try {
 					string theOs = "Unknown";
 					if (Device.OS == TargetPlatform.Android)
-						theOs = "Android";
+						theOs = AppConstant.Online_Os_Android;
 					else if (Device.OS == TargetPlatform.iOS)
-						theOs = "IOS";
+						theOs = AppConstant.Online_Os_IOS;
 
 					// Every failure of the online update is caught here, so the page never
 					// surfaces a scoreboard error.

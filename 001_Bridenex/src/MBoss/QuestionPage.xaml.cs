@@ -274,7 +274,7 @@ namespace Bridenex.MBoss
                 if (Device.OS == TargetPlatform.Android)
                 {
                     var scoreOnlineManager = new ScoreOnlineManager(
-                        DataManager.DefaultManager.CurrentClient.GetTable<ScoreBoardRiri>(), "MBossPop");
+                        DataManager.DefaultManager.CurrentClient.GetTable<ScoreBoardRiri>(), AppConstant.Online_appId);
 
                     var properties = Application.Current.Properties;
                     // A first save stores five points per correct answer. Later saves add one
@@ -307,11 +307,11 @@ namespace Bridenex.MBoss
                             var platform = "Unknown";
                             if (Device.OS == TargetPlatform.Android)
                             {
-                                platform = "Android";
+                                platform = AppConstant.Online_Os_Android;
                             }
                             else if (Device.OS == TargetPlatform.iOS)
                             {
-                                platform = "IOS";
+                                platform = AppConstant.Online_Os_IOS;
                             }
                             await scoreOnlineManager.UpdateOnlineData(scoreToSave, total, platform);
                         }

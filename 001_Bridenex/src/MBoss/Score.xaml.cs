@@ -37,7 +37,7 @@ namespace Bridenex.MBoss
         {
             ScoreBoard = client.GetTable<ScoreBoardRiri>();
             // Only entries under the "MBossPop" key are loaded.
-            var scoreOnlineManager = new ScoreOnlineManager(ScoreBoard, "MBossPop");
+            var scoreOnlineManager = new ScoreOnlineManager(ScoreBoard, AppConstant.Online_appId);
             var scoreList = new List<ScoreBoardRiri>();
             try
             {

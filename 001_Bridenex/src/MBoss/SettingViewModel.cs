@@ -281,7 +281,7 @@ namespace Bridenex.MBoss
 		{
 			Titre = AppResources.ParametreAbout;
 			Message = AppResources.ParametreMessage;
-			Twitter = "@SampleAuthor";
+			Twitter = AppConstant.TwitterName;
 			Author = "Bridenex";
 		}
 
