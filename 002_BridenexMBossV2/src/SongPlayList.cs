@@ -13,23 +13,23 @@ namespace Bridenex.MBoss.V2
         {
             // Every song must have all listed child elements; a missing element throws
             // NullReferenceException on .Value.
-            return (from one in XDocument.Parse(dataString).Descendants("Artiste")
-                    from sec in one.Elements("song")
+            return (from artist in XDocument.Parse(dataString).Descendants("Artiste")
+                    from song in artist.Elements("song")
                     select new Song
                     {
-                        ArtistName = one.Attribute("name").Value,
-                        SongName = sec.Element("songname").Value,
-                        ID = sec.Element("songId").Value,
-                        DeepLink = sec.Element("DeepLink").Value,
-                        DisplayArtist = sec.Element("displayArtist").Value,
-                        ArtistImage = sec.Element("ArtistImage").Value,
-                        SongImage = sec.Element("songImage").Value,
-                        AlbumImage = sec.Element("albumImage").Value,
-                        Category = byte.Parse(sec.Element("Category").Value),
-                        IsExplicit = sec.Element("isExplicit").Value == "True",
-                        Classic = byte.Parse(sec.Element("Classic").Value) == 1,
-                        Club = byte.Parse(sec.Element("Clubbin").Value) == 1,
-                        Recent = byte.Parse(sec.Element("Hard").Value) == 1
+                        ArtistName = artist.Attribute("name").Value,
+                        SongName = song.Element("songname").Value,
+                        ID = song.Element("songId").Value,
+                        DeepLink = song.Element("DeepLink").Value,
+                        DisplayArtist = song.Element("displayArtist").Value,
+                        ArtistImage = song.Element("ArtistImage").Value,
+                        SongImage = song.Element("songImage").Value,
+                        AlbumImage = song.Element("albumImage").Value,
+                        Category = byte.Parse(song.Element("Category").Value),
+                        IsExplicit = song.Element("isExplicit").Value == "True",
+                        Classic = byte.Parse(song.Element("Classic").Value) == 1,
+                        Club = byte.Parse(song.Element("Clubbin").Value) == 1,
+                        Recent = byte.Parse(song.Element("Hard").Value) == 1
                     }).ToList();
         }
     }

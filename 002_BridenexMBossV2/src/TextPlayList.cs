@@ -11,21 +11,21 @@ namespace Bridenex.MBoss.V2
     {
         public List<Punchline> GetPlayList(string dataString)
         {
-            return (from one in XDocument.Parse(dataString).Descendants("Artiste")
-                    from two in one.Elements("Album")
-                    from thr in two.Elements("song")
-                    from fou in thr.Elements("sentence")
+            return (from artist in XDocument.Parse(dataString).Descendants("Artiste")
+                    from album in artist.Elements("Album")
+                    from song in album.Elements("song")
+                    from sentence in song.Elements("sentence")
                     select new Punchline
                     {
                         // Every listed attribute is required; a missing one throws on .Value.
-                        AlbumName = two.Attribute("name").Value,
-                        ArtistName = one.Attribute("name").Value,
-                        FeatWith = thr.Attribute("featwith").Value,
-                        IsFeat = thr.Attribute("isFeat").Value != "False",
-                        SongName = thr.Attribute("name").Value,
-                        Sentence = fou.Value,
-                        ID = fou.Attribute("uid").Value,
-                        Level = byte.Parse(fou.Attribute("niveau").Value)
+                        AlbumName = album.Attribute("name").Value,
+                        ArtistName = artist.Attribute("name").Value,
+                        FeatWith = song.Attribute("featwith").Value,
+                        IsFeat = song.Attribute("isFeat").Value != "False",
+                        SongName = song.Attribute("name").Value,
+                        Sentence = sentence.Value,
+                        ID = sentence.Attribute("uid").Value,
+                        Level = byte.Parse(sentence.Attribute("niveau").Value)
                     }).ToList();
         }
     }

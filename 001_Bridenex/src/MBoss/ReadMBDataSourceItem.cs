@@ -14,18 +14,18 @@ namespace Bridenex.MBoss
             // Each Game element becomes one item. Element(...).Value throws if any listed child is
             // missing, so a single incomplete Game makes parsing fail.
             var xmlDataGame = XDocument.Parse(filedata).Descendants("Game");
-              var res = from one in xmlDataGame
+              var res = from game in xmlDataGame
                             select new MBDataSourceItem()
                             {
-                                Title = one.Element("Title").Value,
-                                FileName = one.Element("FileName").Value,
-                                FreeFileName = one.Element("FreeFileName").Value,                              
-                                TextFileName = one.Element("TextFileName").Value,
-                                ImageMusicPath = one.Element("ImageMusicPath").Value,
-                                IsArtist = one.Element("IsArtist").Value == "1",
-                                IsBuyMusic = one.Element("IsBuyMusic").Value == "1",
-                                IsMusic = one.Element("IsMusic").Value == "1",
-                                IsText = one.Element("IsText").Value == "1"
+                                Title = game.Element("Title").Value,
+                                FileName = game.Element("FileName").Value,
+                                FreeFileName = game.Element("FreeFileName").Value,                              
+                                TextFileName = game.Element("TextFileName").Value,
+                                ImageMusicPath = game.Element("ImageMusicPath").Value,
+                                IsArtist = game.Element("IsArtist").Value == "1",
+                                IsBuyMusic = game.Element("IsBuyMusic").Value == "1",
+                                IsMusic = game.Element("IsMusic").Value == "1",
+                                IsText = game.Element("IsText").Value == "1"
                             };
 
             // ToList runs the query now, so parse errors come from the constructor rather than
