@@ -42,7 +42,7 @@ namespace Bridenex.MBoss {
 			string punchline = string.Empty;
 			// With an empty answer list total is 0, so this is 0/0 = NaN; NaN fails both
 			// comparisons and the bad-score message is shown.
-			var scorePercentage = (float)score / (float)total;
+			var scorePercentage = (float)score / total;
 			// Thresholds are strict: 6 of 7 (about 0.857) gives the top message, 7 of 10 (0.70)
 			// the good one, exactly 0.85 or 0.69 falls to the next band.
 			if (scorePercentage > 0.85)
@@ -99,7 +99,7 @@ namespace Bridenex.MBoss {
 			}
 			// The device total is cumulative across games: a stored 12 plus this game's 5 saves
 			// "17", and that cumulative number is what goes online.
-			App.Current.Properties["Score"] = (scoreToSave).ToString();
+			App.Current.Properties["Score"] = scoreToSave.ToString();
 			if (!App.Current.Properties.ContainsKey("TotalQuestion")) {
 				App.Current.Properties["TotalQuestion"] = _total;
 			} else {

@@ -23,10 +23,10 @@ namespace Bridenex.MBoss
 			int iterationsCount = currentAnswers.Count;
 
 			string endMessage = string.Empty;
-			// Integer counts are cast so the ratio is fractional; 7 of 10 gives 0.7. An empty list
+			// The correct count is cast so the ratio is fractional; 7 of 10 gives 0.7. An empty list
 			// gives 0/0, which is NaN for float, fails both comparisons and falls through to the
 			// low verdict.
-			float realPercentage = (float)correctAnswers / (float)iterationsCount;
+			float realPercentage = (float)correctAnswers / iterationsCount;
 
 			// Thresholds are strict: exactly 0.85 still gets the middle message, and 0.69 or less
 			// gets the low one.

@@ -80,7 +80,6 @@ namespace Bridenex.MBoss
             }
 
 
-            var qdManagement = new QuestionDisplayManagement();
             var reader = new MBTextReader();
             reader.ReadText(filename);
             var questionKeyWord = AppResources.QuestionPageTypeOFQ1;
@@ -169,11 +168,8 @@ namespace Bridenex.MBoss
                 btn4.VerticalOptions = LayoutOptions.Start;
                 btn4.TextColor = Color.White;
 
-                var androidPadding = 0;
                 var iosPadding = 0;
-                if (Device.RuntimePlatform.Equals("Android"))
-                    androidPadding = 0;
-                else if (Device.RuntimePlatform.Equals("iOS"))
+                if (Device.RuntimePlatform.Equals("iOS"))
                     iosPadding = 65;
 
                 // Rows are: 0 activity indicator, 1 play controls, 2 question text sized to its
@@ -373,7 +369,7 @@ namespace Bridenex.MBoss
             }
 
             var counterAnswer = _answers.Count(x => x.IsAnswered);
-            var counterQuestion = questions.Count();
+            var counterQuestion = questions.Count;
 
             // Results open once every answer is marked, whatever order the tabs were answered in.
             if (counterAnswer == counterQuestion)

@@ -34,7 +34,6 @@ namespace Bridenex.MBoss
                 // On iOS the navigation bar is hidden for this page.
                 NavigationPage.SetHasNavigationBar(this, false);
             }
-             new V2.QuestionDisplayManagement();
             _isArtist = false;
 
             V2.IMBTextReader reader = new MBTextReader();
@@ -263,7 +262,7 @@ namespace Bridenex.MBoss
 
             //Complete
             var answeredCount = _answers.Count(x => x.IsAnswered);
-            var total = questions.Count();
+            var total = questions.Count;
 
             if (answeredCount == total)
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Microsoft.WindowsAzure.MobileServices;
 using Xamarin.Forms;
 
@@ -41,8 +40,7 @@ namespace Bridenex.MBoss
             var scoreList = new List<ScoreBoardRiri>();
             try
             {
-                var x = await scoreOnlineManager.LoadOnlineData();
-                scoreList = x.ToList();
+                scoreList = await scoreOnlineManager.LoadOnlineData();
             }
             catch (Exception)
             {
