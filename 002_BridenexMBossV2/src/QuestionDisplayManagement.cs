@@ -23,8 +23,8 @@ namespace Bridenex.MBoss.V2
             string questionPageTypeOFQ3,
             out List<Answer> answers)
         {
-            var bq = new QuestionManagementText(dataString, fileName, gameLevel, typeSelected);
-            var displayList = bq.QuestionDisplay(isArtist);
+            var questionManagement = new QuestionManagementText(dataString, fileName, gameLevel, typeSelected);
+            var displayList = questionManagement.QuestionDisplay(isArtist);
             answers = new List<Answer>();
             if (isArtist)
             {
@@ -105,8 +105,8 @@ namespace Bridenex.MBoss.V2
             string questionPageTypeOFQ3,
             out List<Answer> answers)
         {
-            var bq = new QuestionManagementMusic(dataString, fileName, gameLevel, typeSelected);
-            var displayList = bq.QuestionDisplay(isArtist);
+            var questionManagement = new QuestionManagementMusic(dataString, fileName, gameLevel, typeSelected);
+            var displayList = questionManagement.QuestionDisplay(isArtist);
             answers = new List<Answer>();
             if (isArtist)
             {

@@ -44,17 +44,17 @@ namespace Bridenex.MBoss.V2
                 
                 // Four choices: the correct song plus three decoys, shuffled by repeated random
                 // removal.
-                var correctAnswer = new List<Song>(4) { item };
+                var choices = new List<Song>(4) { item };
                 var wrongAnswers = OtherQuestions(item, isArtist);
-                correctAnswer.AddRange(wrongAnswers);
+                choices.AddRange(wrongAnswers);
                 var questionItems = new List<Song>();
                 // Each pass takes one random remaining item, giving a uniform permutation of the
                 // four choices.
-                while (correctAnswer.Count != 0)
+                while (choices.Count != 0)
                 {
-                    int randomIndex = _rnd.Next(0, correctAnswer.Count);
-                    questionItems.Add(correctAnswer[randomIndex]);
-                    correctAnswer.RemoveAt(randomIndex);
+                    int randomIndex = _rnd.Next(0, choices.Count);
+                    questionItems.Add(choices[randomIndex]);
+                    choices.RemoveAt(randomIndex);
                 }
 
                 question.Lines.AddRange(questionItems);

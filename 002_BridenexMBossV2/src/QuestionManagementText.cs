@@ -35,15 +35,15 @@ namespace Bridenex.MBoss.V2
                 question.ID = item.ID;
                 question.Answer = item.SongName;
                 question.ArtistName = item.ArtistName;
-                var correctAnswer = new List<Punchline>(4) { item };
+                var choices = new List<Punchline>(4) { item };
                 var wrongAnswers = OtherQuestions(item, isArtist);
-                correctAnswer.AddRange(wrongAnswers);
+                choices.AddRange(wrongAnswers);
                 var questionItems = new List<Punchline>();
-                while (correctAnswer.Count != 0)
+                while (choices.Count != 0)
                 {
-                    int randomIndex = _rnd.Next(0, correctAnswer.Count);
-                    questionItems.Add(correctAnswer[randomIndex]);
-                    correctAnswer.RemoveAt(randomIndex);
+                    int randomIndex = _rnd.Next(0, choices.Count);
+                    questionItems.Add(choices[randomIndex]);
+                    choices.RemoveAt(randomIndex);
                 }
 
                 question.Lines.AddRange(questionItems);
