@@ -94,8 +94,8 @@ namespace Bridenex.MBoss {
 			} else {
 				// Stored values are read back through ToString so both a saved string and a saved
 				// int parse the same way.
-				var res = int.Parse(App.Current.Properties["Score"].ToString());
-				scoreToSave = _score + res;
+				var previousScore = int.Parse(App.Current.Properties["Score"].ToString());
+				scoreToSave = _score + previousScore;
 			}
 			// The device total is cumulative across games: a stored 12 plus this game's 5 saves
 			// "17", and that cumulative number is what goes online.
@@ -103,8 +103,8 @@ namespace Bridenex.MBoss {
 			if (!App.Current.Properties.ContainsKey("TotalQuestion")) {
 				App.Current.Properties["TotalQuestion"] = _total;
 			} else {
-				var resB = int.Parse(App.Current.Properties["TotalQuestion"].ToString());
-				var totalNow = _total + resB;
+				var previousTotal = int.Parse(App.Current.Properties["TotalQuestion"].ToString());
+				var totalNow = _total + previousTotal;
 				App.Current.Properties["TotalQuestion"] = totalNow;
 			}
 			// Local totals are persisted before the online call, so a failed upload still keeps
